@@ -360,9 +360,7 @@ public class GestionFenetres : MonoBehaviour {
 					n = 0;
 					Manager.Instance.videoPopUp = false;
 					Manager.Instance.videoClickWait = false;
-					// When the in-game opening ends, arrierePlanUp is set to true while the
-					// background object is turned off.
-					CanvasInGame.Instance.arrierePlan.SetActive (false);
+					CanvasInGame.Instance.arrierePlan.SetActive (true);
 					Manager.Instance.arrierePlanUp = true;
 				}
 			}
@@ -1068,14 +1066,14 @@ public class GestionFenetres : MonoBehaviour {
 		// escSombre blocks the back key until OK is pressed.
 		cadeauClicked = true;
 		if (Application.loadedLevelName.Equals ("Home")) {
-			Menu.Instance.sombre.SetActive (true);
+			Menu.Instance.sombre.gameObject.SetActive (true);
 			Manager.Instance.escSombre = true;
 			Menu.Instance.sombre.GetComponent<Image> ().enabled = true;
 			Menu.Instance.okButton.GetComponent<Image> ().enabled = true;
 			Menu.Instance.okButton.GetComponent<Button> ().enabled = true;
 			Menu.Instance.okText.GetComponent<Text> ().enabled = true;
 		} else if (Application.loadedLevelName.Equals ("Ingame")) {
-			CanvasInGame.Instance.sombre.SetActive (true);
+			CanvasInGame.Instance.sombre.gameObject.SetActive (true);
 			Manager.Instance.escSombre = true;
 			CanvasInGame.Instance.sombre.GetComponent<Image> ().enabled = true;
 			CanvasInGame.Instance.sombre.GetComponent<Button> ().enabled = true;

@@ -57,9 +57,6 @@ public class Score : MonoBehaviour {
 			scoreText = CanvasInGame.Instance.ScorePalier;
 			}
 
-		CanvasInGame.Instance.score.SetActive(Manager.Instance.typeDefi == Manager.defi.scoreTemps);
-		CanvasInGame.Instance.sansFaute.SetActive (Manager.Instance.typeDefi == Manager.defi.PanierDaffileTemps);
-		CanvasInGame.Instance.rebond.SetActive (Manager.Instance.typeDefi == Manager.defi.rebondMurTemps);
 		// Only the object named GestionScore resets the shared challenge state and picks a random
 		// first challenge. Random.value * 3 cast to int gives 0 to 2, and Random.value can return
 		// 1.0, which would give 3.
@@ -70,13 +67,14 @@ public class Score : MonoBehaviour {
 			Manager.Instance.difficultyScore = 0;
 			Manager.Instance.rebondScore = 0;
 			Manager.Instance.tempsReduit = 0;
-			// This overrides typeDefi after the panels above were already toggled from the old
-			// value.
 			Manager.Instance.typeDefi = (Manager.defi) ((int)(Random.value * 3));
 
 
 			InitialisationScore();
 		}
+		CanvasInGame.Instance.score.SetActive(Manager.Instance.typeDefi == Manager.defi.scoreTemps);
+		CanvasInGame.Instance.sansFaute.SetActive (Manager.Instance.typeDefi == Manager.defi.PanierDaffileTemps);
+		CanvasInGame.Instance.rebond.SetActive (Manager.Instance.typeDefi == Manager.defi.rebondMurTemps);
 	}
 
 	// Update is called once per frame
@@ -191,7 +189,7 @@ public class Score : MonoBehaviour {
 	void OnCollisionEnter(Collision other)
 	{
 		if (Manager.Instance.Son.val) {
-			if (((Component)other.gameObject).name.Equals ("Panier") && panierHit) {
+			if (other.gameObject.name.Equals ("Panier") && panierHit) {
 				SoundEventManager.I.Play (Manager.Instance.sfx_rimShot, 0.0f);
 				// This blocks the rim sound for 0.5 s, so repeated contacts in a row play it only
 				// once.
@@ -248,12 +246,11 @@ public class Score : MonoBehaviour {
 			if (testPanier1) {
 				comboBonus = comboBonus +1;
 				Manager.Instance.panierDaffile = Manager.Instance.panierDaffile +1;
-				// These only ever set achievements. The 30-in-a-row flag is set at 20.
+				// These only ever set achievements.
 				if  ( Manager.Instance.panierDaffile >= 10 && Manager.Instance.achiev10InARow.val != 1){
 					Manager.Instance.achiev10InARow.val = 1 ;
 				}
-				// achiev30InARow is triggered at 20 baskets in a row.
-				if  ( Manager.Instance.panierDaffile >= 20 && Manager.Instance.achiev30InARow.val != 1){
+				if  ( Manager.Instance.panierDaffile >= 30 && Manager.Instance.achiev30InARow.val != 1){
 					Manager.Instance.achiev30InARow.val = 1 ;
 				}
 				if  ( Manager.Instance.panierDaffile >= 50 && Manager.Instance.achiev50InARow.val != 1){

@@ -99,7 +99,7 @@ public class UIGestion : MonoBehaviour
 	/// flag true plays every GEAnim under G in, false plays them out. ModeFree is skipped in multi
 	/// mode in both directions, so it never animates while multi is set.
 	/// </summary>
-	public void moveUI (GameObject G, bool flag)
+	public void moveUI (GameObject G, bool flag = true)
 	{
 		if (flag) {
 			GEAnim[] tab = G.GetComponentsInChildren<GEAnim> ();

@@ -73,7 +73,7 @@ public class UIText : MonoBehaviour {
 
 		// On désactive le text contenant le score du j2 pour les parties solo.
 		if (Manager.Instance.actualMode.Equals(Manager.mode.SinglePalier) &&
-		   this.positionText.gameObject.name.Equals("Scorej1")) {
+		   this.positionText.gameObject.name.Equals("Scorej2")) {
 
 			// Hides the parent of the second player's score so the frame goes with the text.
 			this.positionText.transform.parent.gameObject.SetActive(false);

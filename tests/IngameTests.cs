@@ -1,0 +1,260 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+/// <summary>The Ingame scene's jobs, and the rules they rest on.</summary>
+public class IngameTests
+{
+	[Fact]
+	public void ArcadeRoundWonThenLostEndsOnGoodJob()
+	{
+		Play p = Start("Money", 5, "highScorePalier", 3);
+		Assert.Contains("Palier: 25", p.Enter("ArcadeButton"));
+		for (int i = 0; i < 9; i++)
+			p.Throw();
+		Assert.Equal(26, M.score);
+		string won = p.Do("wait 11");
+		Assert.Contains("WP: WELL PLAYED", won);
+		Assert.Contains("objectifText: SCORE 60 POINTS", won);
+		Assert.Contains("[PalierSuivant]", won);
+		Assert.Contains("Palier: 60", p.Do("wait 3"));
+		string goodJob = p.TimeOut();
+		Assert.Contains("GoodJob: GOOD JOB", goodJob);
+		Assert.Contains("GJScoreText: 26", goodJob);
+		Assert.Contains("GJHighScoreText: 26", goodJob);
+		Assert.Equal(26, Pref("highScorePalier"));
+		Assert.Contains("GJSTRv1: 14", p.Do("wait 2.5"));
+		Assert.Equal(14, Pref("Money"));
+	}
+
+	[Fact]
+	public void ArcadeTargetsGrowByStepsCappedAtSeventyAndSpeedUpTheBasket()
+	{
+		Play p = Start();
+		p.Enter("ArcadeButton");
+		int[] targets = { 60, 105, 160, 225, 295, 365 };
+		foreach (int target in targets)
+		{
+			M.score = UIText.objectifInt;
+			Assert.Contains("Palier: " + target, p.Do("wait 30"));
+			p.Do("wait 4");
+		}
+		Assert.Equal(targets.Length - 1, MovementPanier.vitessePanier);
+	}
+
+	[Fact]
+	public void LostArcadeRoundKeepsTheBestScore()
+	{
+		Play p = Start("highScorePalier", 50);
+		p.Enter("ArcadeButton");
+		p.Throw();
+		Assert.Contains("GJHighScoreText: 50", p.TimeOut());
+		Assert.Equal(50, Pref("highScorePalier"));
+	}
+
+	[Fact]
+	public void ThrowThroughTheHoopScoresWithSoundsAndCoins()
+	{
+		Play p = Start("Money", 5);
+		p.Enter("ArcadeButton");
+		Assert.Contains("ScorePalier: 2", p.Throw());
+		Assert.Equal(6, Pref("Money"));
+		Assert.Equal(1, Pref("achievTotalPanier"));
+		string heard = p.log.ToString();
+		Assert.Contains("sound: play sfx_Launch", heard);
+		Assert.Contains("sound: play sfx_perfectPanier", heard);
+		Assert.Contains("sound: play sfx_points2", heard);
+	}
+
+	[Fact]
+	public void ScoringFlashesTheLightsInChallenges()
+	{
+		Play p = Seeded(Streak());
+		p.Enter("ChallengeButton");
+		Assert.Contains("lights on: 19/19", p.Drop());
+		Assert.Contains("lights on: 0/19", p.Do("wait 0.6"));
+	}
+
+	[Fact]
+	public void RingBlocksTheScore()
+	{
+		Play p = Start();
+		p.Enter("ArcadeButton");
+		p.Drop(0.12f);
+		Assert.Equal(0, M.score);
+		p.Do("wait 2");
+		p.Throw();
+		Assert.Equal(2, M.score);
+	}
+
+	[Fact]
+	public void PointsAreOnePlusComboCappedAtTwoButInTheStreakChallenge()
+	{
+		Play p = Start();
+		p.Enter("ArcadeButton");
+		for (int i = 0; i < 4; i++)
+			p.Drop();
+		Assert.Equal(2 + 3 + 3 + 3, M.score);
+
+		p = Seeded(Streak());
+		p.Enter("ChallengeButton");
+		for (int i = 0; i < 4; i++)
+			p.Drop();
+		Assert.Equal(2 + 3 + 4 + 5, M.score);
+	}
+
+	[Fact]
+	public void ChallengesWonInTurnGetHarderAndTheBestIsKeptAtTimeOut()
+	{
+		Play p = Seeded(Streak(), "highScoreDefi", 1);
+		p.Enter("ChallengeButton");
+		for (int i = 0; i < 5; i++)
+			p.Drop();
+		Assert.Equal(Manager.defi.rebondMurTemps, M.typeDefi);
+		Assert.Equal(1, M.tempsReduit);
+		Assert.Contains("[PalierSuivant] SCORE 3 BASKETS OFF THE WALL", p.Do("wait 1.5"));
+		p.Do("wait 3");
+		for (int i = 0; i < 3; i++)
+		{
+			p.Touch("ImplementGauche");
+			p.Drop();
+		}
+		Assert.Equal(Manager.defi.scoreTemps, M.typeDefi);
+		Assert.Equal(1, M.difficultyRebond);
+		p.Do("wait 4.5");
+		for (int i = 0; i < 6; i++)
+			p.Drop();
+		Assert.Equal(Manager.defi.PanierDaffileTemps, M.typeDefi);
+		Assert.Equal(1, M.difficultyScore);
+		Assert.Contains("DefiValue: 6", p.Do("wait 4.5"));
+		string goodJob = p.TimeOut();
+		Assert.Contains("GJScoreText: 3", goodJob);
+		Assert.Contains("GJHighScoreText: 3", goodJob);
+		Assert.Equal(3, Pref("highScoreDefi"));
+	}
+
+	[Fact]
+	public void FreeTrainingCountsUpShowsPointsPerSecondAndEarnsNoCoins()
+	{
+		Play p = Start("Money", 5);
+		Assert.Contains("Timer: 3", p.Enter("FreeButton"));
+		Assert.Contains("Timer: 13", p.Do("wait 10"));
+		p.Throw();
+		Assert.Contains("RapportST: RapportST", p.Drop());
+		Assert.Equal(5, M.score);
+		Assert.Equal(5, Pref("Money"));
+	}
+
+	[Fact]
+	public void EveryBasketPathMovesTheBasketOnceItHasSpeed()
+	{
+		Play p = Start();
+		p.Enter("FreeButton");
+		Transform basket = Find("Panier").transform;
+		Vector3 still = basket.position;
+		p.Do("wait 1");
+		Assert.Equal(still, basket.position);
+		MovementPanier.vitessePanier = 5;
+		for (int path = 0; path < 10; path++)
+		{
+			M.panierMov = (Manager.typeMovement)path;
+			MovementPanier.mauvaisePosition = true;
+			p.Do("wait 4.5");
+			Vector3 before = basket.position;
+			p.Do("wait 0.5");
+			Assert.NotEqual(before, basket.position);
+		}
+	}
+
+	[Fact]
+	public void PauseStopsTimeHalvesAmbianceAndResumesByButtonKeyOrComingBack()
+	{
+		Play p = Start();
+		p.Enter("ArcadeButton");
+		string paused = p.Do("click Pause", "wait 1.2");
+		Assert.Contains("PauseText: PAUSE", paused);
+		Assert.Contains("time scale 0", paused);
+		Assert.Equal(0.5f, SoundEventManager.I.findcfg(M.sfx_ambiance_street).globalMulVolume);
+		Assert.Contains("plugin: show banner", p.Heard());
+		Assert.DoesNotContain("time scale", p.Do("click Resume", "wait 1.2"));
+		Assert.Equal(1f, SoundEventManager.I.findcfg(M.sfx_ambiance_street).globalMulVolume);
+		Assert.Contains("time scale 0", p.Do("key escape", "wait 1.2"));
+		Assert.DoesNotContain("time scale", p.Do("key escape", "wait 1.2"));
+		Assert.Contains("time scale 0", p.Do("background", "wait 1.2"));
+		p.Do("click Retry");
+		Assert.Equal(3, Pref("nbrParties"));
+		Assert.Contains("Palier: 25", p.Do("wait 3.5", "click Pause", "wait 1.2"));
+		Assert.Contains("[PlayButton]", p.Do("click Home", "wait 1.2"));
+	}
+
+	[Fact]
+	public void TutorialHoldsTimeUntilTheBallIsTaken()
+	{
+		Play p = Start("isTutorial", 1);
+		string first = p.Enter("ArcadeButton");
+		Assert.Contains("time scale 0", first);
+		Assert.Contains("Timer: 31", first);
+		float hint = Find("mainTutoriel").GetComponent<RectTransform>().offsetMax.y;
+		Assert.Contains("tutorial hint at", p.Do("wait 0.1"));
+		Assert.NotEqual(hint, Find("mainTutoriel").GetComponent<RectTransform>().offsetMax.y);
+		string taken = p.Do("swipe 540 741 540 941", "wait 2");
+		Assert.DoesNotContain("tutorial hint", taken);
+		Assert.DoesNotContain("time scale", taken);
+		Assert.Equal(0, Pref("isTutorial"));
+	}
+
+	[Fact]
+	public void InGameSettingsSwitchSoundAndMusic()
+	{
+		Play p = Start();
+		p.Enter("ArcadeButton");
+		p.Do("click Pause", "wait 1.2");
+		p.Heard();
+		Assert.DoesNotContain("SOUNDS ✓", p.Do("click SonButton"));
+		Assert.Contains("sound: stop sfx_ambiance_street", p.Heard());
+		Assert.Contains("SOUNDS ✓", p.Do("click SonButton"));
+		Assert.Contains("sound: loop sfx_ambiance_street", p.Heard());
+		Assert.DoesNotContain("MUSIC ✓", p.Do("click MusicButton"));
+		Assert.Equal(0, Pref("Music"));
+	}
+
+	[Fact]
+	public void GoodJobVideoAndGiftGiveCoinsAndANewBall()
+	{
+		Play p = Start("Money", 85);
+		p.Enter("ArcadeButton");
+		p.TimeOut();
+		p.Do("click VideoButton");
+		Assert.Contains("DescriptionVideo: WATCH A VIDEO TO EARN 30 COINS", p.Do("wait 0.3"));
+		string rich = p.Do("click WatchButton", "wait 1.1");
+		Assert.Equal(115, Pref("Money"));
+		Assert.Contains("GJv2: 100/100", rich);
+		p.Do("click gift", "wait 0.3", "click Sombre", "wait 1.5", "click okButton");
+		Assert.Equal(15, Pref("Money"));
+		Assert.Contains("GJv1: 15/100", p.Do("wait 1.1"));
+		Assert.Equal((Manager.skin)(GestionFenetres.i + 1), M.chooseSkin.val);
+		Assert.Equal(1, Pref("achievSkin"));
+	}
+
+	[Fact]
+	public void SkinChosenInPauseIsTheBallInPlay()
+	{
+		Play p = Start("bowlingballBool", 1);
+		Assert.Contains("ball skinBasketBall", p.Enter("ArcadeButton"));
+		Assert.Contains("explicationSkin: BASKETBALL", p.Do("click Pause", "wait 1.2"));
+		Assert.Contains("explicationSkin: BOWLING BALL", p.Do("click flecheDIngame"));
+		Assert.Contains("ball skinBowlingBall", p.Do("click Resume", "wait 1.2"));
+	}
+
+	/// <summary>A seed whose first challenge is the streak.</summary>
+	private static int Streak()
+	{
+		for (int seed = 1; ; seed++)
+		{
+			Play p = Seeded(seed);
+			p.Enter("ChallengeButton");
+			if (M.typeDefi == Manager.defi.PanierDaffileTemps)
+				return seed;
+		}
+	}
+}
