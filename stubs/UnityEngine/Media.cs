@@ -14,11 +14,6 @@ namespace UnityEngine
 			integers[name] = value;
 		}
 
-		public int GetInteger(string name)
-		{
-			return integers.TryGetValue(name, out int v) ? v : 0;
-		}
-
 		public void Play(int stateNameHash)
 		{
 		}

@@ -13,12 +13,6 @@ namespace UnityEngine
 		public Vector3 localScale { get; set; } = Vector3.one;
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 
-		public Vector3 localPosition
-		{
-			get { return local; }
-			set { local = value; }
-		}
-
 		public Vector3 position
 		{
 			get { return parentTransform == null ? local : parentTransform.position + local; }
