@@ -69,7 +69,7 @@ public class IngameTests
 	[Fact]
 	public void ScoringFlashesTheLightsInChallenges()
 	{
-		Play p = Seeded(Streak());
+		Play p = Seeded(SeedFor(Manager.defi.PanierDaffileTemps));
 		p.Enter("ChallengeButton");
 		Assert.Contains("lights on: 19/19", p.Drop());
 		Assert.Contains("lights on: 0/19", p.Do("wait 0.6"));
@@ -96,7 +96,7 @@ public class IngameTests
 			p.Drop();
 		Assert.Equal(2 + 3 + 3 + 3, M.score);
 
-		p = Seeded(Streak());
+		p = Seeded(SeedFor(Manager.defi.PanierDaffileTemps));
 		p.Enter("ChallengeButton");
 		for (int i = 0; i < 4; i++)
 			p.Drop();
@@ -106,7 +106,7 @@ public class IngameTests
 	[Fact]
 	public void ChallengesWonInTurnGetHarderAndTheBestIsKeptAtTimeOut()
 	{
-		Play p = Seeded(Streak(), "highScoreDefi", 1);
+		Play p = Seeded(SeedFor(Manager.defi.PanierDaffileTemps), "highScoreDefi", 1);
 		p.Enter("ChallengeButton");
 		for (int i = 0; i < 5; i++)
 			p.Drop();
@@ -244,17 +244,5 @@ public class IngameTests
 		Assert.Contains("explicationSkin: BASKETBALL", p.Do("click Pause", "wait 1.2"));
 		Assert.Contains("explicationSkin: BOWLING BALL", p.Do("click flecheDIngame"));
 		Assert.Contains("ball skinBowlingBall", p.Do("click Resume", "wait 1.2"));
-	}
-
-	/// <summary>A seed whose first challenge is the streak.</summary>
-	private static int Streak()
-	{
-		for (int seed = 1; ; seed++)
-		{
-			Play p = Seeded(seed);
-			p.Enter("ChallengeButton");
-			if (M.typeDefi == Manager.defi.PanierDaffileTemps)
-				return seed;
-		}
 	}
 }

@@ -16,6 +16,7 @@ public sealed class Play
 {
 	// The scripts' static fields as they are at launch.
 	private static Dictionary<FieldInfo, object> launch;
+	private static readonly Dictionary<Manager.defi, int> seeds = new Dictionary<Manager.defi, int>();
 	public readonly Game game;
 	public readonly StringWriter log = new StringWriter();
 	private int heard;
@@ -55,6 +56,18 @@ public sealed class Play
 		new object[] { "isTutorial", 0, "firstLaunched", 1, "nbrParties", 1 }.CopyTo(all, 0);
 		prefs.CopyTo(all, 6);
 		return new Play(seed, all);
+	}
+
+	/// <summary>A seed whose first challenge is the one asked for, found once.</summary>
+	public static int SeedFor(Manager.defi first)
+	{
+		if (!seeds.ContainsKey(first))
+			for (int seed = 1; !seeds.ContainsKey(first); seed++)
+			{
+				Seeded(seed).Enter("ChallengeButton");
+				seeds.TryAdd(M.typeDefi, seed);
+			}
+		return seeds[first];
 	}
 
 	public static Manager M

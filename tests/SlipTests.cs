@@ -21,10 +21,7 @@ public class SlipTests
 	[Fact]
 	public void FirstChallengeShowsThePanelOfTheChallengeDrawn()
 	{
-		int seed = 1;
-		Seeded(seed).Enter("ChallengeButton");
-		while (M.typeDefi == Manager.defi.PanierDaffileTemps)
-			Seeded(++seed).Enter("ChallengeButton");
+		Seeded(SeedFor(Manager.defi.scoreTemps)).Enter("ChallengeButton");
 		Assert.Equal(M.typeDefi == Manager.defi.scoreTemps, Find("score").activeSelf);
 		Assert.Equal(M.typeDefi == Manager.defi.rebondMurTemps, Find("rebond").activeSelf);
 		Assert.False(Find("sansFaute").activeSelf);

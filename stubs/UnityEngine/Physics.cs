@@ -72,14 +72,16 @@ namespace UnityEngine
 			if (dt <= 0f)
 				return;
 			List<BoxCollider> boxes = new List<BoxCollider>();
+			List<Rigidbody> bodies = new List<Rigidbody>();
 			foreach (GameObject go in Host.Objects())
 				if (go.activeInHierarchy)
+				{
 					boxes.AddRange(go.GetComponents<BoxCollider>());
-			foreach (GameObject go in Host.Objects())
+					bodies.AddRange(go.GetComponents<Rigidbody>());
+				}
+			foreach (Rigidbody body in bodies)
 			{
-				Rigidbody body = go.GetComponent<Rigidbody>();
-				if (body == null || !go.activeInHierarchy)
-					continue;
+				GameObject go = body.gameObject;
 				SphereCollider sphere = go.GetComponent<SphereCollider>();
 				float r = sphere == null ? 0f : sphere.radius, h = dt / steps;
 				for (int i = 0; i < steps && !body.destroyed; i++)
