@@ -100,18 +100,6 @@ public static class Scenes
 		GameObject canvas = UI("Canvas", null);
 		CanvasInGame hud = canvas.AddComponent<CanvasInGame>();
 
-		// The next-level pop-up, its button and its text, all named PalierSuivant.
-		GameObject popup = UI("PalierSuivant", canvas);
-		GameObject next = Button(popup, "PalierSuivant", "PalierSuivant", null);
-		Apparition apparition = next.AddComponent<Apparition>();
-		apparition.pause = popup.GetComponent<RectTransform>();
-		apparition.BtnPause = next.GetComponent<Button>();
-		next.AddComponent<LightAnim>();
-		Add<UIGestion>(next);
-		next.transform.GetChild(0).gameObject.AddComponent<UIText>().positionText = next.GetComponentInChildren<Text>();
-		Label(popup, "objectifText");
-		Label(popup, "WP");
-
 		// The ball that scores, and two more under the same parent.
 		hud.Spheres = Thing("Spheres", null, Vector3.zero);
 		GameObject ball = Ball("GestionScore", hud.Spheres, 0f);
@@ -123,6 +111,18 @@ public static class Scenes
 			Thing(skin, ball, ball.transform.position).SetActive(skin == "skinBasketBall");
 		foreach (BallMovement m in hud.Spheres.GetComponentsInChildren<BallMovement>())
 			m.BasketBall = ball;
+
+		// The next-level pop-up, its button and its text, all named PalierSuivant.
+		GameObject popup = UI("PalierSuivant", canvas);
+		GameObject next = Button(popup, "PalierSuivant", "PalierSuivant", null);
+		Apparition apparition = next.AddComponent<Apparition>();
+		apparition.pause = popup.GetComponent<RectTransform>();
+		apparition.BtnPause = next.GetComponent<Button>();
+		next.AddComponent<LightAnim>();
+		Add<UIGestion>(next);
+		next.transform.GetChild(0).gameObject.AddComponent<UIText>().positionText = next.GetComponentInChildren<Text>();
+		Label(popup, "objectifText");
+		Label(popup, "WP");
 
 		GameObject palier = UI("PALIER", canvas);
 		Say(palier, "Timer");
@@ -164,15 +164,15 @@ public static class Scenes
 			Label(results, text);
 		TextButton(results, "HomefromGJ", null, "HOME", "UIGestion.pauseHome");
 		TextButton(results, "Retry", null, "RETRY", "UIGestion.pauseRetry");
-		GameObject notEnough = Anim("GJCad1Content", UI("GJCad1", goodJob));
+		hud.notEnough = UI("GJCad1", goodJob);
+		GameObject notEnough = Anim("GJCad1Content", hud.notEnough);
 		Label(notEnough, "GJSTRv1");
 		Label(notEnough, "GJv1");
-		UI("notEnough", notEnough);
 		Button(notEnough, "VideoButton", null, "+30", "GestionFenetres.clickOnPopUpVideo");
-		GameObject enough = Anim("GJCad2Content", UI("GJCad2", goodJob));
+		hud.enough = UI("GJCad2", goodJob);
+		GameObject enough = Anim("GJCad2Content", hud.enough);
 		Label(enough, "GJSTRv2");
 		Label(enough, "GJv2");
-		UI("enough", enough);
 		Button(enough, "gift", null, null, "UIGestion.soundCadeauEnough", "Pause/SkinAnim.cadeauFirst", "GestionFenetres.clickOnCadeau");
 		goodJob.SetActive(false);
 

@@ -219,16 +219,25 @@ public class IngameTests
 	}
 
 	[Fact]
-	public void GoodJobVideoAndGiftGiveCoinsAndANewBall()
+	public void GoodJobOffersTheVideoOrTheGiftByTheCoinsAndTheyGiveCoinsAndANewBall()
 	{
-		Play p = Start("Money", 85);
+		Play p = Start("Money", 150);
 		p.Enter("ArcadeButton");
-		p.TimeOut();
+		string gift = p.TimeOut();
+		Assert.Contains("[gift] 150", gift);
+		Assert.DoesNotContain("[VideoButton]", gift);
+		p = Start("Money", 85);
+		p.Enter("ArcadeButton");
+		string video = p.TimeOut();
+		Assert.Contains("[VideoButton]", video);
+		Assert.DoesNotContain("[gift]", video);
 		p.Do("click VideoButton");
 		Assert.Contains("DescriptionVideo: WATCH A VIDEO TO EARN 30 COINS", p.Do("wait 0.3"));
 		string rich = p.Do("click WatchButton", "wait 1.1");
 		Assert.Equal(115, Pref("Money"));
 		Assert.Contains("GJv2: 100/100", rich);
+		Assert.Contains("[gift]", rich);
+		Assert.DoesNotContain("[VideoButton]", rich);
 		p.Do("click gift", "wait 0.3", "click Sombre", "wait 1.5", "click okButton");
 		Assert.Equal(15, Pref("Money"));
 		Assert.Contains("GJv1: 15/100", p.Do("wait 1.1"));

@@ -19,11 +19,13 @@ public class SlipTests
 	}
 
 	[Fact]
-	public void FirstChallengeShowsThePanelOfTheChallengeDrawn()
+	public void FirstChallengeShowsThePanelAndObjectiveOfTheChallengeDrawn()
 	{
-		Seeded(SeedFor(Manager.defi.scoreTemps)).Enter("ChallengeButton");
-		Assert.Equal(M.typeDefi == Manager.defi.scoreTemps, Find("score").activeSelf);
-		Assert.Equal(M.typeDefi == Manager.defi.rebondMurTemps, Find("rebond").activeSelf);
+		string opening = Seeded(SeedFor(Manager.defi.rebondMurTemps)).Do("click PlayButton", "wait 1.1", "click ChallengeButton");
+		Assert.Contains("[PalierSuivant] SCORE 3 BASKETS OFF THE WALL", opening);
+		Assert.Contains("DefiValue: 3", opening);
+		Assert.False(Find("score").activeSelf);
+		Assert.True(Find("rebond").activeSelf);
 		Assert.False(Find("sansFaute").activeSelf);
 	}
 
