@@ -299,10 +299,10 @@ public static class Scenes
 		Box(Thing("Incremente4", basket, basket.transform.position), new Vector3(0f, 0.3f, -0.25f), new Vector3(1f, 0.7f, 0.05f), true);
 		Wall("SOL", new Vector3(0f, -0.5f, -1f), new Vector3(6f, 1f, 10f), new Vector3(0f, 0.05f, 0f));
 		Wall("MurFace", new Vector3(0f, 2.5f, -3.25f), new Vector3(6f, 6f, 0.5f), new Vector3(0f, 0f, 0.05f));
-		Wall("MurGauche", new Vector3(-1.75f, 2.5f, -1f), new Vector3(0.5f, 6f, 10f), new Vector3(0.05f, 0f, 0f));
-		Wall("MurDroit", new Vector3(1.75f, 2.5f, -1f), new Vector3(0.5f, 6f, 10f), new Vector3(-0.05f, 0f, 0f));
-		Box(Thing("ImplementGauche", null, new Vector3(-1.35f, 2.2f, -1f)), Vector3.zero, new Vector3(0.2f, 2f, 2.4f), true);
-		Box(Thing("ImplementDroit", null, new Vector3(1.35f, 2.2f, -1f)), Vector3.zero, new Vector3(0.2f, 2f, 2.4f), true);
+		Wall("MurGauche", new Vector3(-0.75f, 2.5f, -1f), new Vector3(0.5f, 6f, 10f), new Vector3(0.05f, 0f, 0f));
+		Wall("MurDroit", new Vector3(0.75f, 2.5f, -1f), new Vector3(0.5f, 6f, 10f), new Vector3(-0.05f, 0f, 0f));
+		Box(Thing("ImplementGauche", null, new Vector3(-0.38f, 2.2f, -1.5f)), Vector3.zero, new Vector3(0.2f, 2f, 1.2f), true);
+		Box(Thing("ImplementDroit", null, new Vector3(0.38f, 2.2f, -1.5f)), Vector3.zero, new Vector3(0.2f, 2f, 1.2f), true);
 		Thing("Court", null, Vector3.zero).AddComponent<Court>().ball = ball.GetComponent<Rigidbody>();
 	}
 

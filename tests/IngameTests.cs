@@ -114,11 +114,8 @@ public class IngameTests
 		Assert.Equal(1, M.tempsReduit);
 		Assert.Contains("[PalierSuivant] SCORE 3 BASKETS OFF THE WALL", p.Do("wait 1.5"));
 		p.Do("wait 3");
-		for (int i = 0; i < 3; i++)
-		{
-			p.Touch("ImplementGauche");
-			p.Drop();
-		}
+		foreach (string side in new[] { "840", "240", "840" })
+			p.Do("swipe 540 741 " + side + " 861", "wait 2.5");
 		Assert.Equal(Manager.defi.scoreTemps, M.typeDefi);
 		Assert.Equal(1, M.difficultyRebond);
 		p.Do("wait 4.5");

@@ -138,15 +138,6 @@ public sealed class Play
 		return Do("wait 0.4");
 	}
 
-	/// <summary>The ball passes through the named trigger, moving sideways.</summary>
-	public void Touch(string trigger)
-	{
-		Rigidbody ball = Find("GestionScore").GetComponent<Rigidbody>();
-		ball.transform.position = Find(trigger).transform.position;
-		ball.velocity = new Vector3(-1f, 0f, 0f);
-		Do("wait 0.02");
-	}
-
 	/// <summary>Lets the round's clock run out and the Good Job screen come in.</summary>
 	public string TimeOut()
 	{
