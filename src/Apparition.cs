@@ -263,9 +263,9 @@ private int n = 0;
 		if(Manager.Instance.etatGame.Equals(Manager.etat.onEnd))
 		{
 
-			// Random.value lies in [0,1], so this casts to 0..9; the enum needs ten values, and
-			// Random.value can return exactly 1, which gives 10.
-			Manager.Instance.panierMov = (Manager.typeMovement)((int)(Random.value*10));
+			// Random.value lies in [0,1]; the modulo folds the 10 that exactly 1 gives back onto the
+			// ten movements 0..9.
+			Manager.Instance.panierMov = (Manager.typeMovement)((int)(Random.value*10) % 10);
 
 			MovementPanier.eI = MovementPanier.etatInfini.d1;
 			MovementPanier.eT = MovementPanier.etatTriangle.p1;

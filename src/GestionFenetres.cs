@@ -920,9 +920,9 @@ public class GestionFenetres : MonoBehaviour {
 				Menu.Instance.MODEv2.text = "100" + "\n/100";
 				Menu.Instance.PARAv2.text = "100" + "\n/100";
 
-				// Random.value is in [0,1], so the result is usually 0–6, but a value of exactly
-				// 1.0 gives 7, which no branch handles.
-				i = ((int)(UnityEngine.Random.value*7.0f));
+				// Random.value is in [0,1]; the modulo folds the 7 that exactly 1.0 gives back onto
+				// the draws 0–6 that the branches handle.
+				i = ((int)(UnityEngine.Random.value*7.0f) % 7);
 				skinLoad = true;
 				popupCadeau ();
 			}
@@ -944,7 +944,7 @@ public class GestionFenetres : MonoBehaviour {
 				CanvasInGame.Instance.GJSTRv2.text = Manager.Instance.moneyString;
 				CanvasInGame.Instance.GJv1.text = Manager.Instance.Money.val + "\n/100";
 				CanvasInGame.Instance.GJv2.text = "100" + "\n/100";
-				i = ((int)(UnityEngine.Random.value*7.0f));
+				i = ((int)(UnityEngine.Random.value*7.0f) % 7);
 				skinLoad = true;
 				popupCadeau ();
 			}

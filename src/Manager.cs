@@ -350,8 +350,9 @@ public class Manager : MonoBehaviour
         PluginScript.Instance.track("home");
         videoClickWait = false;
         nbrLancementPartie.val += 1;
-        // Flags the rating prompt every 6th game played or every 11th launch.
-        if (nbrParties.val % 6 == 0 || nbrLancementPartie.val % 11 == 0)
+        // Flags the rating prompt every 6th game played (none played yet is not a 6th) or every
+        // 11th launch.
+        if (nbrParties.val > 0 && nbrParties.val % 6 == 0 || nbrLancementPartie.val % 11 == 0)
         {
             // Bump the launch count past a multiple of 11 so the same launch number does not
             // trigger the prompt again.

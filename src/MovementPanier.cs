@@ -232,9 +232,9 @@ public class MovementPanier : MonoBehaviour {
   void mouvementPanierCurve(float a)
   {
     // A negative speed picks the lower arc; a is made positive, so only flag2 carries the choice.
+    flag2 = a < 0;
     if(a < 0)
     {
-      flag2 = true;
       a *= -1;
     }
 
@@ -252,7 +252,7 @@ public class MovementPanier : MonoBehaviour {
         panier.transform.position = new Vector3(Mathf.Sqrt(2) * 0.25f * Mathf.Cos(Mathf.PI / 4 + a / Mathf.Abs(a) * (a * incrementCirculaire * Mathf.PI) / 2000), 2.76f - (0.05f + 0.25f * Mathf.Sqrt(2) * Mathf.Sin(Mathf.PI / 4 + a * incrementCirculaire * Mathf.PI / 2000)), -2.22f);
       }
 
-      Manager.Instance.hauteurPanier = 2.46f + 0.25f * Mathf.Sin(a * incrementCirculaire * Mathf.PI / 2000);
+      Manager.Instance.hauteurPanier = panier.transform.position.y;
 
       // The counter sweeps back and forth between 0 and 1000/a frames, i.e. a quarter turn of the
       // angle term.

@@ -58,8 +58,8 @@ public class Score : MonoBehaviour {
 			}
 
 		// Only the object named GestionScore resets the shared challenge state and picks a random
-		// first challenge. Random.value * 3 cast to int gives 0 to 2, and Random.value can return
-		// 1.0, which would give 3.
+		// first challenge. Random.value * 3 cast to int gives 0 to 3, as Random.value can return
+		// 1.0; the modulo folds 3 back onto the three challenges.
 		if (this.gameObject.name.Equals ("GestionScore")) {
 			isIncrementable = true;
 			panierHit = true ;
@@ -67,7 +67,7 @@ public class Score : MonoBehaviour {
 			Manager.Instance.difficultyScore = 0;
 			Manager.Instance.rebondScore = 0;
 			Manager.Instance.tempsReduit = 0;
-			Manager.Instance.typeDefi = (Manager.defi) ((int)(Random.value * 3));
+			Manager.Instance.typeDefi = (Manager.defi) ((int)(Random.value * 3) % 3);
 
 
 			InitialisationScore();
@@ -139,9 +139,9 @@ public class Score : MonoBehaviour {
 			if ((other.name.Equals("MurDroit") || other.name.Equals("MurGauche")) && Mathf.Abs( (GetComponent<Score>().gameObject.GetComponent<Rigidbody>().velocity.x)) > 0.5f ||
 				other.name.Equals ("MurFace") && Mathf.Abs ((GetComponent<Score> ().gameObject.GetComponent<Rigidbody> ().velocity.z)) > 0.5f) { 
 
-				// Random.value can return exactly 1.0, which gives choix 3 and then no sound
-				// plays.
-				int choix = (int)(Random.value * 3);
+				// Random.value can return exactly 1.0; the modulo folds that 3 onto the first
+				// sound.
+				int choix = (int)(Random.value * 3) % 3;
 
 				if (choix == 0) {
 					SoundEventManager.I.PlayMulti (Manager.Instance.sfx_rebond1, 0.0f);
@@ -154,7 +154,7 @@ public class Score : MonoBehaviour {
 			if (other.name.Equals ("SOL")) {
 				if (Mathf.Abs((GetComponent<Score>().gameObject.GetComponent<Rigidbody>().velocity.y))> 1.5f) { 
 
-					int choix = (int)(Random.value * 3);
+					int choix = (int)(Random.value * 3) % 3;
 
 					if (choix == 0) {
 						SoundEventManager.I.PlayMulti (Manager.Instance.sfx_rebond1, 0.0f);

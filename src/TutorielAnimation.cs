@@ -36,13 +36,12 @@ public class TutorielAnimation : MonoBehaviour {
         }
         if(launchAnim){
             mainTutoriel.GetComponent<RectTransform>().offsetMax = new Vector2(0, mainTutoriel.GetComponent<RectTransform>().offsetMax.y + 10);
-            // offsetMin is set from the offsetMax just written, so it ends 10 above it; keeping
-            // both shifted moves the rect without resizing.
-            mainTutoriel.GetComponent<RectTransform>().offsetMin = new Vector2(0, mainTutoriel.GetComponent<RectTransform>().offsetMax.y + 10);
+            // Both edges are shifted by the same step, which moves the rect without resizing it.
+            mainTutoriel.GetComponent<RectTransform>().offsetMin = new Vector2(0, mainTutoriel.GetComponent<RectTransform>().offsetMin.y + 10);
         }
         else if(comeBackAnim1){
             mainTutoriel.GetComponent<RectTransform>().offsetMax = new Vector2(0, mainTutoriel.GetComponent<RectTransform>().offsetMax.y - 5);
-            mainTutoriel.GetComponent<RectTransform>().offsetMin = new Vector2(0, mainTutoriel.GetComponent<RectTransform>().offsetMax.y - 5);
+            mainTutoriel.GetComponent<RectTransform>().offsetMin = new Vector2(0, mainTutoriel.GetComponent<RectTransform>().offsetMin.y - 5);
         }
     }
 }

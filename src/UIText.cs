@@ -426,11 +426,10 @@ public class UIText : MonoBehaviour {
 
 						CanvasInGame.Instance.objectifText.text = TextManager.translate["res_objective_challenge_score"].Replace("%1d", UIText.objectifInt.ToString()).ToUpper();
 
-						// Called before flag5 is set, so palierLevel sees the previous round's
-						// flag5 here.
+						// flag5 is set first, so palierLevel counts this round as won.
+						flag5 = true;
 						palierLevel();
 						flag = false;
-						flag5 = true;
 						Manager.Instance.etatGame = Manager.etat.onEnd;
 						if (Manager.Instance.Son.val) {
 							SoundEventManager.I.Play(Manager.Instance.sfx_victory);

@@ -103,6 +103,7 @@ public class HomeTests
 	[InlineData(4, 1, false)]
 	[InlineData(1, 10, true)]
 	[InlineData(1, 9, false)]
+	[InlineData(0, 1, false)]
 	public void RatingPromptComesOnTheSixthGameOrTheEleventhLaunch(int games, int launches, bool asked)
 	{
 		Play p = Start("nbrParties", games, "nbrLancementPartie", launches);

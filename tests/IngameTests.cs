@@ -17,6 +17,7 @@ public class IngameTests
 		Assert.Contains("WP: WELL PLAYED", won);
 		Assert.Contains("objectifText: SCORE 60 POINTS", won);
 		Assert.Contains("[PalierSuivant]", won);
+		Assert.Equal(Manager.level.Niveau2, M.niveauActuel);
 		Assert.Contains("Palier: 60", p.Do("wait 3"));
 		string goodJob = p.TimeOut();
 		Assert.Contains("GoodJob: GOOD JOB", goodJob);
@@ -161,6 +162,18 @@ public class IngameTests
 			p.Do("wait 0.5");
 			Assert.NotEqual(before, basket.position);
 		}
+		// The upper arc, after the lower one, rises above the height it starts from again.
+		M.panierMov = Manager.typeMovement.curvHaut;
+		MovementPanier.incrementCirculaire = 0;
+		MovementPanier.mauvaisePosition = true;
+		p.Do("wait 4.5");
+		float highest = 0f;
+		for (int i = 0; i < 18; i++)
+		{
+			p.Do("wait 0.2");
+			highest = System.Math.Max(highest, basket.position.y);
+		}
+		Assert.True(highest > 2.5f, "highest " + highest);
 	}
 
 	[Fact]
@@ -191,9 +204,16 @@ public class IngameTests
 		string first = p.Enter("ArcadeButton");
 		Assert.Contains("time scale 0", first);
 		Assert.Contains("Timer: 31", first);
-		float hint = Find("mainTutoriel").GetComponent<RectTransform>().offsetMax.y;
+		RectTransform hint = Find("mainTutoriel").GetComponent<RectTransform>();
+		float top = hint.offsetMax.y, height = hint.offsetMax.y - hint.offsetMin.y;
 		Assert.Contains("tutorial hint at", p.Do("wait 0.1"));
-		Assert.NotEqual(hint, Find("mainTutoriel").GetComponent<RectTransform>().offsetMax.y);
+		Assert.NotEqual(top, hint.offsetMax.y);
+		// Rising and falling, the hint moves without changing its height.
+		for (int i = 0; i < 12; i++)
+		{
+			Assert.Equal(height, hint.offsetMax.y - hint.offsetMin.y);
+			p.Do("wait 0.1");
+		}
 		string taken = p.Do("swipe 540 741 540 941", "wait 2");
 		Assert.DoesNotContain("tutorial hint", taken);
 		Assert.DoesNotContain("time scale", taken);
