@@ -169,13 +169,13 @@ public class Score : MonoBehaviour {
 
 
 		// on rmet les boolean de marque à faux si la balle a touché l'anneau 
-		if (((Component)other).gameObject.name == "Incremente2") {
+		if (other.gameObject.name == "Incremente2") {
 			// Touching the ring trigger blocks any further scoring for this ball, because
 			// markABasket runs only while testPanier2 is true.
 			testPanier2 = false;	
 			rebond = false;
 		}
-		if (((Component)other).gameObject.name == "Incremente4" && !noRepeat) {
+		if (other.gameObject.name == "Incremente4" && !noRepeat) {
 			// le son du backboard
 			StartCoroutine(backBoardSound());
 		}
@@ -208,14 +208,14 @@ public class Score : MonoBehaviour {
 	// les actions realisées a la marque du panier
 	void markABasket(Collider other){
 		
-		if (((Component)other).gameObject.name == "ImplementGauche" || ((Component)other).gameObject.name == "ImplementDroit") {
+		if (other.gameObject.name == "ImplementGauche" || other.gameObject.name == "ImplementDroit") {
 			// men calcul qui a l'air tres juste mais qui permet de faire des rebonds
 			GetComponent<Score> ().gameObject.GetComponent<Rigidbody> ().AddForce (0f, 0f, -50f 
 				* Mathf.Abs (GetComponent<Score> ().gameObject.GetComponent<Rigidbody> ().velocity.x));
 			rebond = true;
 		} 
 
-		if (((Component)other).gameObject.name == "Incremente1") {
+		if (other.gameObject.name == "Incremente1") {
 			// le type d'animation des paliers
 			if (Manager.Instance.actualMode == Manager.mode.SinglePalier) { 
 				CanvasInGame.Instance.filetw1.GetComponent<Animator> ().enabled = true;
@@ -236,7 +236,7 @@ public class Score : MonoBehaviour {
 			}
 		} 
 
-		if (((Component)other).gameObject.name == "Incremente3") {
+		if (other.gameObject.name == "Incremente3") {
 
 
 			if (!testPanier1) {
