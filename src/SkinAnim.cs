@@ -362,8 +362,7 @@ public class SkinAnim : MonoBehaviour {
                 Menu.Instance.explicationSkin.text = TextManager.translate["res_explication_skin"].ToUpper();
             }
             else{
-                // Compares by int 0 rather than enum, so skin id 0 must stay basketball.
-                if((int)Manager.Instance.chooseSkin.val == 0){
+                if(Manager.Instance.chooseSkin.val == Manager.skin.basketball){
                     Menu.Instance.explicationSkin.text = TextManager.translate["res_basketball"].ToUpper();
                 }
                 if(Manager.Instance.chooseSkin.val == Manager.skin.baseball){
@@ -395,7 +394,7 @@ public class SkinAnim : MonoBehaviour {
                 CanvasInGame.Instance.explicationSkin.text = TextManager.translate["res_explication_skin"].ToUpper();
             }
             else{
-                if((int)Manager.Instance.chooseSkin.val == 0){
+                if(Manager.Instance.chooseSkin.val == Manager.skin.basketball){
                     CanvasInGame.Instance.explicationSkin.text = TextManager.translate["res_basketball"].ToUpper();
                 }
                 if(Manager.Instance.chooseSkin.val == Manager.skin.baseball){
