@@ -13,18 +13,18 @@ public class Apparition : MonoBehaviour {
 public RectTransform pause;
 public Button BtnPause;
 
-private bool flag = false;
+private bool retourHome = false;
 private bool comeUp = false;
 private bool comeDown = false;
 
-public static bool flag2 = false;
+public static bool palierTermine = false;
 /// <summary>
 /// Offset in pixels of the pause panel above screen centre; shared by every instance, so the last
 /// Start resets it for all.
 /// </summary>
 private static int left = 0;
 public static bool popIsUp;
-public static bool popIsUp2; 
+public static bool popIsClicked; 
 
 private int i = 0;
 private int n = 0;
@@ -37,7 +37,7 @@ private int n = 0;
 
 		if(this.BtnPause.gameObject.name.Equals("PalierSuivant"))
 		{
-			Apparition.popIsUp2 = false;
+			Apparition.popIsClicked = false;
 		}
 
 		// In two-player mode the turn starts on player 2 so the first swap in Update hands the
@@ -60,7 +60,7 @@ private int n = 0;
 		// Ease out de l'affiche de fin à chaque palier/défi
 		if(this.comeUp && pause.gameObject.name.Equals("PalierSuivant"))
 		{
-			Apparition.popIsUp2 = false;
+			Apparition.popIsClicked = false;
 			// Scale goes from 0 to 1 in steps of 0.1, one step per frame, over eleven frames (n =
 			// 0..10).
 			this.pause.gameObject.GetComponent<RectTransform>().localScale = new Vector3(0.1f * this.n, 0.1f * this.n, 1.0f);
@@ -98,11 +98,11 @@ private int n = 0;
 		// Au click quand l'affiche de fin est affichée
 		if(Apparition.popIsUp && Input.GetMouseButtonDown(0))
 		{
-			// Any click while the popup is up skips the three-second wait; popIsUp2 stops
+			// Any click while the popup is up skips the three-second wait; popIsClicked stops
 			// goToNextPalier from advancing a second time.
 			this.clickOnPalierSuivant();
 			this.NPalierDisapear();
-			Apparition.popIsUp2 = true;
+			Apparition.popIsClicked = true;
 		}
 
 		// Gestion pause bouton Android
@@ -151,28 +151,28 @@ private int n = 0;
 		}
 
 		// Aller à la home en partant de la pause
-		if(this.flag && !Manager.Instance.etatGame.Equals(Manager.etat.onEnd))
+		if(this.retourHome && !Manager.Instance.etatGame.Equals(Manager.etat.onEnd))
 		{
 			Application.LoadLevel("Home");
 			Time.timeScale = 1.0f;
 			Manager.Instance.launchGame = true;
-			this.flag = false;
+			this.retourHome = false;
 
 		}
 		// Aller à la home depuis le reste.
-		else if(this.flag && this.BtnPause.name.Equals("Home"))
+		else if(this.retourHome && this.BtnPause.name.Equals("Home"))
 		{
 			Application.LoadLevel("Home");
 			Time.timeScale = 1.0f;
 			Manager.Instance.launchGame = true;
-			this.flag = false;
+			this.retourHome = false;
 		}
 		// Aller à la suite en appuyant sur le bonton Suivant dans les PopUps
-		else if(this.BtnPause.name.Equals("PalierSuivant") && Apparition.flag2 && (Manager.Instance.etatGame.Equals(Manager.etat.onEnd) || Manager.Instance.etatGame.Equals(Manager.etat.onLose)) || Manager.Instance.launchGame)
+		else if(this.BtnPause.name.Equals("PalierSuivant") && Apparition.palierTermine && (Manager.Instance.etatGame.Equals(Manager.etat.onEnd) || Manager.Instance.etatGame.Equals(Manager.etat.onLose)) || Manager.Instance.launchGame)
 		{
 
 			Manager.Instance.launchGame = false;
-			Apparition.flag2 = false;
+			Apparition.palierTermine = false;
 
 				if(Manager.Instance.actualMode.Equals(Manager.mode.SinglePalier))
 				{
@@ -239,7 +239,7 @@ private int n = 0;
 
 		yield return new WaitForSeconds(3f);
 
-		if (!Apparition.popIsUp2)
+		if (!Apparition.popIsClicked)
 		{
 			NPalierDisapear();
 			clickOnPalierSuivant ();
@@ -281,9 +281,9 @@ private int n = 0;
 			MovementPanier.incrementCirculaire = 0;
 			MovementPanier.mauvaisePosition = true;
 			Manager.Instance.startTime = Time.time; 
-			UIText.flag = true;
+			UIText.enJeu = true;
 			Manager.Instance.won = true;
-			UIText.flag4 = true;
+			UIText.incrementationPossible = true;
 			Manager.Instance.tirRestant = 20;
 		}
 		else if(Manager.Instance.etatGame.Equals(Manager.etat.onLose))
@@ -355,7 +355,7 @@ private int n = 0;
 	// Permet d'aller sur l'écran d'accueil automatiquement
 	public void backClicked()
 	{
-		this.flag = true;
+		this.retourHome = true;
 	}
 	
 	public void makePause()

@@ -361,7 +361,7 @@ public class Score : MonoBehaviour {
 						CanvasInGame.Instance.rebond.SetActive (false);
 						CanvasInGame.Instance.sansFaute.SetActive (false);
 						CanvasInGame.Instance.score.SetActive (true);
-						UIText.flag = false;
+						UIText.enJeu = false;
 						// debut du build apparition du panel de fin de mode
 						Manager.Instance.etatGame = Manager.etat.onEnd;
 
@@ -370,8 +370,8 @@ public class Score : MonoBehaviour {
 						}
 
 						Manager.Instance.score = 0;
-						UIText.flag6 = true;
-						Apparition.flag2 = true;
+						UIText.defiTermine = true;
+						Apparition.palierTermine = true;
 						Manager.Instance.SPScoreValue += 1;
 						Manager.Instance.rebondScore = 0 ;
 					}
@@ -395,7 +395,7 @@ public class Score : MonoBehaviour {
 						CanvasInGame.Instance.rebond.SetActive (false);
 						CanvasInGame.Instance.sansFaute.SetActive (true);
 						CanvasInGame.Instance.score.SetActive (false);
-						UIText.flag = false;
+						UIText.enJeu = false;
 
 						Manager.Instance.etatGame = Manager.etat.onEnd;
 
@@ -404,8 +404,8 @@ public class Score : MonoBehaviour {
 						}
 
 						Manager.Instance.score = 0;
-						UIText.flag6 = true;
-						Apparition.flag2 = true;
+						UIText.defiTermine = true;
+						Apparition.palierTermine = true;
 						Manager.Instance.SPScoreValue += 1;
 						Manager.Instance.rebondScore = 0 ;
 					}
@@ -427,7 +427,7 @@ public class Score : MonoBehaviour {
 					CanvasInGame.Instance.rebond.SetActive (true);
 					CanvasInGame.Instance.sansFaute.SetActive (false);
 					CanvasInGame.Instance.score.SetActive (false);
-					UIText.flag = false;
+					UIText.enJeu = false;
 					// debut du build apparition du panel de fin de mode
 					Manager.Instance.etatGame = Manager.etat.onEnd;
 
@@ -436,9 +436,9 @@ public class Score : MonoBehaviour {
 					}
 
 					Manager.Instance.score = 0;
-					UIText.flag6 = true;
+					UIText.defiTermine = true;
 					Manager.Instance.SPScoreValue ++;
-					Apparition.flag2 = true;
+					Apparition.palierTermine = true;
 				}
 			}
 

@@ -8,10 +8,10 @@ using PluginProps;
 /// </summary>
 public class UIText : MonoBehaviour {
 
-	public static bool flag = false; // Bool ayant pour dessein de déterminer si on est toujours en jeu ou non empêchant ainsi la reexecution du code contenu dans la fonction gestionTimer() dans la méthode Update().
+	public static bool enJeu = false; // Bool ayant pour dessein de déterminer si on est toujours en jeu ou non empêchant ainsi la reexecution du code contenu dans la fonction gestionTimer() dans la méthode Update().
 
-	public static bool flag5 = false; // Bool permettant de savoir si oui ou non, le palier a été validé pour appeller ou non la méthode palierLevel() dans la fonction gestionTimer() dans la méthode Update().
-	public static bool flag6 = false; // Bool permettant de savor si oui ou non une partie éclair en mode challenge est terminé afin de déclancher le nombre de balles restantes à 0 puis le retour de celui-ci à 20 pour recommencer le comptage lors d'un affichage de ce texte.
+	public static bool palierValide = false; // Bool permettant de savoir si oui ou non, le palier a été validé pour appeller ou non la méthode palierLevel() dans la fonction gestionTimer() dans la méthode Update().
+	public static bool defiTermine = false; // Bool permettant de savor si oui ou non une partie éclair en mode challenge est terminé afin de déclancher le nombre de balles restantes à 0 puis le retour de celui-ci à 20 pour recommencer le comptage lors d'un affichage de ce texte.
 
 	public Text positionText; // Objet qui est passé en parametre à chaque objet contenant un text pour y stocker un objet texte à modifier.
 
@@ -24,7 +24,7 @@ public class UIText : MonoBehaviour {
 	private bool tic_tac;
 
 	private static int incrementation = 25; // Int stockant la somme à ajouter au palier actuel afin d'avoir le palier suivant, cette somme étant incrémentée de 10 à chaque fin de palier réussi jusqu'à avoir une valeure de 70.
-	public static bool flag4 = true; // Bool pour savoir si on peurt ou non ajouter lincrémentation dans le cas où on aurait gagné le palier en question.
+	public static bool incrementationPossible = true; // Bool pour savoir si on peurt ou non ajouter lincrémentation dans le cas où on aurait gagné le palier en question.
 
 	/// <summary>
 	/// On récupère le monobehaviour du objet récupérant le Text sur lequellon est. (sa position en x,y,z en fait).
@@ -39,7 +39,7 @@ public class UIText : MonoBehaviour {
 
 		// Arms the end-of-round check in gestionTimer; it is cleared once the round ends so the
 		// ending runs only once.
-		flag = true;
+		enJeu = true;
 
 		if (this.positionText.gameObject.name.Equals("DefiValue")) {
 
@@ -234,7 +234,7 @@ public class UIText : MonoBehaviour {
 		/*
 		 * Cas d'incrémentation du score si gagnant (avec la condition false afin d'empêcher l'exécution du code si on a déjà gagné un palier auparavant). 
 		 */
-		if (flag4 && flag5) {
+		if (incrementationPossible && palierValide) {
 			Manager.Instance.niveauActuel++;
 
 			// The step grows by 10 and caps at 70: 25, 35, 45, ... 65, then 70, 70. Targets run
@@ -249,14 +249,14 @@ public class UIText : MonoBehaviour {
 
 			i++;
 
-			flag4 = false;
+			incrementationPossible = false;
 
 			/*
 		 	* Cas d'incrémentation du score si perdant.
 		 	*/
 		} else {
-			// On a loss the target still rises while flag4 holds, but the level does not.
-			if (flag4 && !flag5) {
+			// On a loss the target still rises while incrementationPossible holds, but the level does not.
+			if (incrementationPossible && !palierValide) {
 				incrementation = incrementation + 10;
 
 				if (incrementation > 70) {
@@ -272,7 +272,7 @@ public class UIText : MonoBehaviour {
 		/*
 		 * Condition pour la remise à false du bool de win si le bool de incrementation est false.
 		 */
-		if (!flag4) {
+		if (!incrementationPossible) {
 
 			Manager.Instance.won = false;
 		}
@@ -415,30 +415,30 @@ public class UIText : MonoBehaviour {
 					this.positionText.text = "0";
 				}
 
-				// The round ends at 30 s elapsed, while the display still reads 1; flag stops this
+				// The round ends at 30 s elapsed, while the display still reads 1; enJeu stops this
 				// block repeating on later frames.
-				if (30 + Manager.Instance.startTime - Time.time <= 0 && flag) {
+				if (30 + Manager.Instance.startTime - Time.time <= 0 && enJeu) {
 					// Reaching the target exactly counts as a win.
-					if (objectifInt <= Manager.Instance.score && flag) {
+					if (objectifInt <= Manager.Instance.score && enJeu) {
 
 						// Si on a fait le score suffisant lors du compte à rebours, on affiche "Well Played" en texte.
 						CanvasInGame.Instance.WP.text = TextManager.translate["res_well_played"].ToUpper();
 
 						CanvasInGame.Instance.objectifText.text = TextManager.translate["res_objective_challenge_score"].Replace("%1d", UIText.objectifInt.ToString()).ToUpper();
 
-						// flag5 is set first, so palierLevel counts this round as won.
-						flag5 = true;
+						// palierValide is set first, so palierLevel counts this round as won.
+						palierValide = true;
 						palierLevel();
-						flag = false;
+						enJeu = false;
 						Manager.Instance.etatGame = Manager.etat.onEnd;
 						if (Manager.Instance.Son.val) {
 							SoundEventManager.I.Play(Manager.Instance.sfx_victory);
 						}
-						Apparition.flag2 = true;
+						Apparition.palierTermine = true;
 
 					} else {
 
-						if (objectifInt > Manager.Instance.score && flag) {
+						if (objectifInt > Manager.Instance.score && enJeu) {
 
 							// Sinon si on n'a pas atteint l'objectif du score en.
 							CanvasInGame.Instance.WP.text = string.Empty;
@@ -449,9 +449,9 @@ public class UIText : MonoBehaviour {
 							// A loss sends the level back to the first one.
 							Manager.Instance.niveauActuel = Manager.level.Niveau1;
 
-							flag5 = false;
+							palierValide = false;
 
-							flag = false;
+							enJeu = false;
 
 							// On met à jour les pannels de game over avec les scores obtenus.
 
@@ -490,7 +490,7 @@ public class UIText : MonoBehaviour {
 							SoundEventManager.I.StopLoopNow(Manager.Instance.sfx_ambiance);
 
 
-							Apparition.flag2 = true;
+							Apparition.palierTermine = true;
 						}
 					}
 				}
@@ -504,10 +504,10 @@ public class UIText : MonoBehaviour {
 
 			if (Manager.Instance.actualMode.Equals(Manager.mode.SingleDefi)) {
 
-				// flag6 is set when a challenge ends; the "Restant" text clears once on the next
+				// defiTermine is set when a challenge ends; the "Restant" text clears once on the next
 				// frame.
-				if (flag6 && this.positionText.name.Equals("Restant")) {
-					flag6 = false;
+				if (defiTermine && this.positionText.name.Equals("Restant")) {
+					defiTermine = false;
 
 					this.positionText.text = string.Empty;
 				}
@@ -546,13 +546,13 @@ public class UIText : MonoBehaviour {
 
 					// A challenge always ends as onLose once time runs out; its score is
 					// SPScoreValue, not score.
-					if (30 + Manager.Instance.startTime - Time.time <= 0 && flag) {
+					if (30 + Manager.Instance.startTime - Time.time <= 0 && enJeu) {
 
 						// Resets the remaining shots to 20 for the next challenge.
 						Manager.Instance.tirRestant = 20;
 
-						flag5 = false;
-						flag = false;
+						palierValide = false;
+						enJeu = false;
 
 						if (Manager.Instance.highScoreDefi.val<Manager.Instance.SPScoreValue) {
 							Manager.Instance.highScoreDefi.val=Manager.Instance.SPScoreValue;
@@ -571,7 +571,7 @@ public class UIText : MonoBehaviour {
 						SoundEventManager.I.StopLoopNow(Manager.Instance.sfx_ambiance);
 
 
-						flag6 = true;
+						defiTermine = true;
 
 						PluginScript.Instance.track("ingame/goodjob/challenge/" + Manager.Instance.SPScoreValue.ToString("00000"));
 
@@ -580,7 +580,7 @@ public class UIText : MonoBehaviour {
 						// Cleared only after being tracked and written to the panel.
 						Manager.Instance.SPScoreValue = 0;
 
-						Apparition.flag2 = true;
+						Apparition.palierTermine = true;
 					}
 				}
 			} else {
