@@ -13,7 +13,7 @@ public class MovementPanier : MonoBehaviour {
   /// longer glides back when the pattern changes, unless something resets it.
   /// </summary>
   public static bool mauvaisePosition = true;
-  private bool flag2;
+  private bool curveBas;
 
   public static int compteur;
   public static float vitessePanier;
@@ -231,8 +231,8 @@ public class MovementPanier : MonoBehaviour {
 
   void mouvementPanierCurve(float a)
   {
-    // A negative speed picks the lower arc; a is made positive, so only flag2 carries the choice.
-    flag2 = a < 0;
+    // A negative speed picks the lower arc; a is made positive, so only curveBas carries the choice.
+    curveBas = a < 0;
     if(a < 0)
     {
       a *= -1;
@@ -241,7 +241,7 @@ public class MovementPanier : MonoBehaviour {
     if (!repositionnement(a * 0.0004486f, a / Mathf.Abs(a) * 0.25f, 2.46f))
     {
       mauvaisePosition = false;
-      if (!flag2)
+      if (!curveBas)
       {
         // Radius √2*0.25 around (0, 2.21) starting at 45° puts the arc start at (0.25, 2.46).
         panier.transform.position = new Vector3(Mathf.Sqrt(2) * 0.25f * Mathf.Cos(Mathf.PI / 4 + a / Mathf.Abs(a) * (a * incrementCirculaire * Mathf.PI) / 2000), 2.21f + 0.25f * Mathf.Sqrt(2) * Mathf.Sin(Mathf.PI / 4  + a * incrementCirculaire * Mathf.PI / 2000), -2.22f);

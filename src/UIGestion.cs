@@ -96,12 +96,12 @@ public class UIGestion : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// flag true plays every GEAnim under G in, false plays them out. ModeFree is skipped in multi
+	/// moveIn true plays every GEAnim under G in, false plays them out. ModeFree is skipped in multi
 	/// mode in both directions, so it never animates while multi is set.
 	/// </summary>
-	public void moveUI (GameObject G, bool flag = true)
+	public void moveUI (GameObject G, bool moveIn = true)
 	{
-		if (flag) {
+		if (moveIn) {
 			GEAnim[] tab = G.GetComponentsInChildren<GEAnim> ();
 			foreach (GEAnim GE in tab) {
 				
